@@ -1,0 +1,34 @@
+using System;
+using System.Runtime;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace NationalInstruments.LabVIEW
+{
+    public sealed class VeppDisposer
+    {
+        private IntPtr m_vepp;
+
+        public VeppDisposer(IntPtr vepp)
+        {
+            m_vepp = vepp;
+        }
+
+        unsafe private void ReleaseEntryPoint()
+        {
+            Module1.ReleaseEntryPointForCallback((byte*)m_vepp.ToPointer());
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            // When the argument is true this returns at once; only a false argument releases the
+            // callback entry point.
+            if (A_0)
+            {
+                return;
+            }
+            ReleaseEntryPoint();
+        }
+    }
+}
