@@ -13,6 +13,9 @@ namespace c
 	{
 		private static String m_path = null;
 		private static AssemblyName m_assemblyName = null;
+		/// <summary>
+		/// Gets or sets the specific path to the desired LabVIEW interface assembly
+		/// </summary>
 		public static string Path
 		{
 			get { return m_path; }

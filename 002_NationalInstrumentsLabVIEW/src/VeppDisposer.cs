@@ -14,6 +14,11 @@ namespace NationalInstruments.LabVIEW
             m_vepp = vepp;
         }
 
+        ~VeppDisposer()
+        {
+            Dispose(false);
+        }
+
         unsafe private void ReleaseEntryPoint()
         {
             Module1.ReleaseEntryPointForCallback((byte*)m_vepp.ToPointer());
