@@ -25,11 +25,10 @@ namespace c
 			set { m_path = value + "\\NationalInstruments.LabVIEW223.dll"; }
 		}
 
-		public static Assembly Resolver(Object __unnamed000, ResolveEventArgs args)
+		public static Assembly Resolver(Object sender, ResolveEventArgs args)
 		{
 			string assemblyName;
-			Assembly firingAssembly = null;
-			bool InvariantCultureIgnoreCase = true;
+			Assembly resolvedAssembly = null;
 
 			try 
 			{
@@ -37,15 +36,15 @@ namespace c
 				if (assemblyName != null && assemblyName.Length != 0)
 				{
 					assemblyName = assemblyName.Trim();
-					string classPath = assemblyName.ToLower(System.Globalization.CultureInfo.InvariantCulture);
-					string resThing = "nationalinstruments.labview223";
+					string lowerCaseName = assemblyName.ToLower(System.Globalization.CultureInfo.InvariantCulture);
+					string stringToCompare = "nationalinstruments.labview223";
 
 					// Only the leading characters are compared, so a full display name with
 					// version, culture and key still matches, as do longer names starting with the
 					// same text.
-					if (((String.Compare(classPath, 0, resThing, 0, resThing.Length, InvariantCultureIgnoreCase, System.Globalization.CultureInfo.InvariantCulture) == 0) ))
+					if (String.Compare(lowerCaseName, 0, stringToCompare, 0, stringToCompare.Length, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
 					{ 
-						firingAssembly = Assembly.LoadFrom(m_path);
+						resolvedAssembly = Assembly.LoadFrom(m_path);
 					}
 				}
 			}
@@ -53,9 +52,9 @@ namespace c
 			{	
 				// Returning null lets the runtime report its usual load failure instead of
 				// throwing from inside the resolve event.
-				firingAssembly =  null; 
+				resolvedAssembly = null;
 			}
-			return firingAssembly;
+			return resolvedAssembly;
 		}
 
 		/// <summary>
@@ -63,8 +62,7 @@ namespace c
 		/// </summary>
 		static CInterfaceAssemblyResolver() 
 		{
-			AppDomain current = AppDomain.CurrentDomain;
-			current.AssemblyResolve += new ResolveEventHandler(Resolver);
+			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(Resolver);
 		}
 	}
 }
