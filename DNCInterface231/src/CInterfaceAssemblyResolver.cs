@@ -11,7 +11,7 @@ namespace c
 	internal sealed class CInterfaceAssemblyResolver
 	{
 		private static String m_path = null;
-		public static System.String Path
+		public static String Path
 		{
 			get
 			{
@@ -31,12 +31,10 @@ namespace c
 		/// </summary>
 		static CInterfaceAssemblyResolver()
 		{
-			AppDomain currentDomain = AppDomain.CurrentDomain;
-			ResolveEventHandler resHandler = new ResolveEventHandler(CInterfaceAssemblyResolver.Resolver);
-			currentDomain.AssemblyResolve += resHandler;
+			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CInterfaceAssemblyResolver.Resolver);
 		}
 
-		public static Assembly Resolver(Object o, ResolveEventArgs args)
+		public static Assembly Resolver(Object sender, ResolveEventArgs args)
 		{
 			try
 			{
@@ -45,10 +43,10 @@ namespace c
 					return null;
 				name = name.Trim();
 				
-				String comparison = name.ToLower(CultureInfo.InvariantCulture);
+				String lowerCaseName = name.ToLower(CultureInfo.InvariantCulture);
 				String stringToCompare="nationalinstruments.labview231";
 				// Prefix match ignores version, culture and key parts of the display name.
-				if(String.Compare(comparison,0,"nationalinstruments.labview231",0,stringToCompare.Length,true,CultureInfo.InvariantCulture)==0)
+				if(String.Compare(lowerCaseName,0,stringToCompare,0,stringToCompare.Length,true,CultureInfo.InvariantCulture)==0)
 					return Assembly.LoadFrom(m_path);
 				return null;
 			}
