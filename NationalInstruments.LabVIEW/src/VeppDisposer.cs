@@ -25,11 +25,11 @@ namespace NationalInstruments.LabVIEW
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // When the argument is true this returns at once; only a false argument releases the
             // callback entry point.
-            if (A_0)
+            if (disposing)
             {
                 return;
             }
