@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using NationalInstruments.LabVIEW;
 using Xunit;
@@ -13,8 +14,12 @@ public class VeppDisposerTests
         Thread thread = new Thread(() => new VeppDisposer(vepp));
         thread.Start();
         thread.Join();
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
+        // A thread that has just ended may still be scanned once; collect again until released.
+        for (int i = 0; i < 10 && !Module1.Released.Contains(vepp); i++)
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
         Assert.Contains(vepp, Module1.Released);
     }
 }
